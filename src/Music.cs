@@ -61,6 +61,14 @@ public class Music : UnityEngine.MonoBehaviour {
         }
     }
 
+    public virtual void Music_ON () {
+        this.backGround.volume = UnityEngine.PlayerPrefs.GetFloat("backGroundVolume", 0.25f);
+    }
+
+    public virtual void Music_OFF () {
+        this.backGround.volume = 0;
+    }
+
     public virtual void gamePlaySound () {
         this.backGround.clip = this.backGround_gamePlay;
         this.backGround.Play();
