@@ -67,7 +67,7 @@ public static class Host
         return gameObject;
     }
 
-    static GameObject Find(string name)
+    public static GameObject Find(string name)
     {
         return Player.Objects.FirstOrDefault(o => o.name == name);
     }

@@ -17,8 +17,7 @@ namespace UnityEngine
 
         public static void DontDestroyOnLoad(Object target)
         {
-            GameObject gameObject = target as GameObject ?? ((Component)target).gameObject;
-            gameObject.kept = true;
+            ((GameObject)target).kept = true;
         }
     }
 

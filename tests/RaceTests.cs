@@ -38,31 +38,31 @@ public class RaceTests : Game
         float finished = Time.time;
         Run("frames 1", "enter FinishLine " + tag, "enter FinishLine " + tag);
 
-        Assert.Equal(finished, (float)Player.Objects.First(o => o.name == car).Components.First().GetType().GetField("finishTime").GetValue(Player.Objects.First(o => o.name == car).Components.First()));
+        Assert.Equal(finished, ((dynamic)Host.Find(car).Components.First()).finishTime);
     }
 
     [Fact]
     public void WaterMovesAndChangesOnEachKey()
     {
         Run("load Map3", "frames 10");
-        Material water = Player.Objects.First(o => o.name == "Water1").Components.OfType<Renderer>().First().material;
+        Material water = Host.Find("Water1").Components.OfType<Renderer>().First().material;
         Assert.Equal(Mathf.PingPong(Time.time * 0.7f, 100) * 0.15f, water.mainTextureOffset.x);
         Assert.Equal(0.5f, water.color.a);
         Assert.Equal(3f, water.mainTextureScale.y);
 
         Run("key");
-        Assert.Equal("Water2", Player.Objects.Single(o => o.name.StartsWith("Water") && o.name != "Waters" && o.activeSelf).name);
+        Assert.True(Host.Find("Water2").activeSelf && !Host.Find("Water1").activeSelf);
         Run("key");
-        Assert.Equal("Water1", Player.Objects.Single(o => o.name.StartsWith("Water") && o.name != "Waters" && o.activeSelf).name);
+        Assert.True(Host.Find("Water1").activeSelf && !Host.Find("Water2").activeSelf);
     }
 
     [Fact]
     public void MiniCameraStartsActiveAndDestroyDeactivatesIt()
     {
         Run("load CarScene", "frames 1");
-        Assert.True(Player.Objects.First(o => o.name == "MiniCamera").activeSelf);
+        Assert.True(Host.Find("MiniCamera").activeSelf);
 
         Run("send MiniCamera Destroy");
-        Assert.False(Player.Objects.First(o => o.name == "MiniCamera").activeSelf);
+        Assert.False(Host.Find("MiniCamera").activeSelf);
     }
 }
