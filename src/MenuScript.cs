@@ -67,8 +67,8 @@ public class MenuScript : UnityEngine.MonoBehaviour {
     /// re-read each time.
     /// </summary>
     public virtual void OnGUI () {
-        UnityEngine.GUI.skin.font = textFont;
         UnityEngine.GUI.skin = skin;
+        UnityEngine.GUI.skin.font = textFont;
         // Maps layout units to pixels. On a 2048x1536 screen the scale is 2 on both axes, so a
         // rect at x 793 is drawn at pixel 1586.
         this.scale.x = UnityEngine.Screen.width / this.originalWidth;
@@ -388,51 +388,51 @@ public class MenuScript : UnityEngine.MonoBehaviour {
     #endregion
     #region updateBtnsVisible
     /// <summary>
-    /// Only sets flags to false when a stat equals exactly 426. Flags are never set back to true,
-    /// so switching cars keeps the earlier hidden state.
+    /// Shows every upgrade button, then hides those of the selected car whose stat is at or past 426.
     /// </summary>
     public virtual void updateBtnsVisible () {
+        this.updateVisible1 = this.updateVisible2 = this.updateVisible3 = true;
         int a = UnityEngine.PlayerPrefs.GetInt("CarNumber");
         if (UnityEngine.PlayerPrefs.GetInt("CarNumber")==0) {
-            if (UnityEngine.PlayerPrefs.GetInt("Car1 Acceleration")==426) {
+            if (UnityEngine.PlayerPrefs.GetInt("Car1 Acceleration")>=426) {
                 this.updateVisible1 = false;
             }
 
-            if (UnityEngine.PlayerPrefs.GetInt("Car1 Speed")==426) {
+            if (UnityEngine.PlayerPrefs.GetInt("Car1 Speed")>=426) {
                 this.updateVisible2 = false;
             }
 
-            if (UnityEngine.PlayerPrefs.GetInt("Car1 Brakes")==426) {
+            if (UnityEngine.PlayerPrefs.GetInt("Car1 Brakes")>=426) {
                 this.updateVisible3 = false;
             }
         }
 
         int a1 = UnityEngine.PlayerPrefs.GetInt("CarNumber");
         if (UnityEngine.PlayerPrefs.GetInt("CarNumber")==1) {
-            if (UnityEngine.PlayerPrefs.GetInt("Car2 Acceleration")==426) {
+            if (UnityEngine.PlayerPrefs.GetInt("Car2 Acceleration")>=426) {
                 this.updateVisible1 = false;
             }
 
-            if (UnityEngine.PlayerPrefs.GetInt("Car2 Speed")==426) {
+            if (UnityEngine.PlayerPrefs.GetInt("Car2 Speed")>=426) {
                 this.updateVisible2 = false;
             }
 
-            if (UnityEngine.PlayerPrefs.GetInt("Car2 Brakes")==426) {
+            if (UnityEngine.PlayerPrefs.GetInt("Car2 Brakes")>=426) {
                 this.updateVisible3 = false;
             }
         }
 
         int a2 = UnityEngine.PlayerPrefs.GetInt("CarNumber");
         if (UnityEngine.PlayerPrefs.GetInt("CarNumber")==2) {
-            if (UnityEngine.PlayerPrefs.GetInt("Car3 Acceleration")==426) {
+            if (UnityEngine.PlayerPrefs.GetInt("Car3 Acceleration")>=426) {
                 this.updateVisible1 = false;
             }
 
-            if (UnityEngine.PlayerPrefs.GetInt("Car3 Speed")==426) {
+            if (UnityEngine.PlayerPrefs.GetInt("Car3 Speed")>=426) {
                 this.updateVisible2 = false;
             }
 
-            if (UnityEngine.PlayerPrefs.GetInt("Car3 Brakes")==426) {
+            if (UnityEngine.PlayerPrefs.GetInt("Car3 Brakes")>=426) {
                 this.updateVisible3 = false;
             }
         }

@@ -113,9 +113,10 @@ public class Music : UnityEngine.MonoBehaviour {
     }
 
     public virtual void playSkiddingSound () {
-        // A new AudioSource is added for each skid and never removed, so the component count grows
-        // with every skid.
-        this.skidSound = (UnityEngine.AudioSource) this.gameObject.AddComponent(typeof(UnityEngine.AudioSource));
+        // One AudioSource is added on the first skid and reused for every later one.
+        if (this.skidSound == null) {
+            this.skidSound = (UnityEngine.AudioSource) this.gameObject.AddComponent(typeof(UnityEngine.AudioSource));
+        }
         this.skidSound.clip = this.skidSoundClip;
         this.skidSound.volume = 0.05f;
         this.skidSound.pitch = 0.65f;

@@ -101,8 +101,8 @@ public class SettingsButton : MonoBehaviour
 
 	public void OnGUI()
 	{
-		GUI.skin.font = textFont;
 		GUI.skin = skin;
+		GUI.skin.font = textFont;
 		
 		// base those positions on whatever your looking at the moment
 		scale.x = Screen.width/originalWidth; // calculate hor scale
@@ -134,7 +134,7 @@ public class SettingsButton : MonoBehaviour
 		}
 		
 		
-		if (GUI.Button(new Rect(scale.x + 795,scale.y + 468,texture1.width,texture1.height),ctexture4,""))
+		if (GUI.Button(new Rect(scale.x + 795,scale.y + 468,ctexture4.width,ctexture4.height),ctexture4,""))
 		{
 			selGridInt = 1;
 			 myFxSound.SendMessage("buttonPressed_Menu");
@@ -223,9 +223,9 @@ public class SettingsButton : MonoBehaviour
 			PlayerPrefs.SetInt("tranmission",0);
 		}
 		
-		GUI.DrawTexture(new Rect(scale.x + 120,scale.y + 880,transmission_unselect.width,transmission_unselect.height),set_Music_ON_Texture);
-		GUI.DrawTexture(new Rect(scale.x + 520,scale.y + 880,transmission_unselect.width,transmission_unselect.height),set_Music_OFF_Texture);
-		if (GUI.Button(new Rect(scale.x + 200,scale.y + 880,280,70),"On")) 
+		GUI.DrawTexture(new Rect(scale.x + 120,scale.y + 580,transmission_unselect.width,transmission_unselect.height),set_Music_ON_Texture);
+		GUI.DrawTexture(new Rect(scale.x + 520,scale.y + 580,transmission_unselect.width,transmission_unselect.height),set_Music_OFF_Texture);
+		if (GUI.Button(new Rect(scale.x + 200,scale.y + 580,280,70),"On")) 
 		{
 			myMusic.SendMessage("Music_ON");
 			myFxSound.SendMessage("buttonPressed_Settings");
@@ -236,7 +236,7 @@ public class SettingsButton : MonoBehaviour
 			PlayerPrefs.SetInt("set_Music_ON_Texture",1);
 			PlayerPrefs.SetInt("set_Music_OFF_Texture",0);
 		}
-		if (GUI.Button(new Rect(scale.x + 600,scale.y + 880,280,70),"Off")) 
+		if (GUI.Button(new Rect(scale.x + 600,scale.y + 580,280,70),"Off")) 
 		{
 			myMusic.SendMessage("Music_OFF");
 			myFxSound.SendMessage("buttonPressed_Settings");
@@ -248,9 +248,9 @@ public class SettingsButton : MonoBehaviour
 			PlayerPrefs.SetInt("set_Music_ON_Texture",0);
 		}
 		
-		GUI.DrawTexture(new Rect(scale.x + 120,scale.y + 1040,transmission_unselect.width,transmission_unselect.height),set_FX_ON_Texture);
-		GUI.DrawTexture(new Rect(scale.x + 520,scale.y + 1040,transmission_unselect.width,transmission_unselect.height),set_FX_OFF_Texture);
-		if (GUI.Button(new Rect(scale.x + 200,scale.y + 1040,280,70),"On")) 
+		GUI.DrawTexture(new Rect(scale.x + 120,scale.y + 670,transmission_unselect.width,transmission_unselect.height),set_FX_ON_Texture);
+		GUI.DrawTexture(new Rect(scale.x + 520,scale.y + 670,transmission_unselect.width,transmission_unselect.height),set_FX_OFF_Texture);
+		if (GUI.Button(new Rect(scale.x + 200,scale.y + 670,280,70),"On")) 
 		{
 			myFxSound.SendMessage("FX_ON");
 			myFxSound.SendMessage("buttonPressed_Settings");
@@ -261,7 +261,7 @@ public class SettingsButton : MonoBehaviour
 			PlayerPrefs.SetInt("set_FX_ON_Texture",1);
 			PlayerPrefs.SetInt("set_FX_OFF_Texture",0);
 		}
-		if (GUI.Button(new Rect(scale.x + 600,scale.y + 1040,280,70),"Off")) 
+		if (GUI.Button(new Rect(scale.x + 600,scale.y + 670,280,70),"Off")) 
 		{
 			myFxSound.SendMessage("FX_OFF");
 			myFxSound.SendMessage("buttonPressed_Settings");
@@ -354,7 +354,7 @@ public class SettingsButton : MonoBehaviour
 			if (!(slideValue >= 100))
 			slideValue += 1;
 		}
-		if (GUI.RepeatButton(new Rect(90,165,48,36),"-")) 
+		if (GUI.RepeatButton(new Rect(40,165,48,36),"-")) 
 		{
 			if (!(slideValue <= 0))
 			slideValue -= 1;

@@ -174,7 +174,7 @@ public class TrackSelectMenu : MonoBehaviour
 			myFxSound.SendMessage("buttonPressed_Menu");
 		}
 		
-		if (GUI.Button(new Rect(scale.x + 795,scale.y + 468,texture1.width,texture1.height),texture4,""))
+		if (GUI.Button(new Rect(scale.x + 795,scale.y + 468,texture4.width,texture4.height),texture4,""))
 		{
 			Application.LoadLevel("Settings");
 			myFxSound.SendMessage("buttonPressed_Menu");

@@ -51,12 +51,12 @@ public class SettingsTests : Game
     [Fact]
     public void MusicAndFXTurnOffAndBackOn()
     {
-        Run("pref fxSoundVolume 0.5", "load Settings", "frames 1", "click 700 900", "click 700 1060");
+        Run("pref fxSoundVolume 0.5", "load Settings", "frames 1", "click 700 600", "click 700 690");
         Assert.Equal(0f, Source(0).volume);
         Assert.Equal(0f, Source(1).volume);
         Assert.Contains("Sound plays settingsSoundClip at volume 0,", Run("click 200 290"));
 
-        Run("click 300 900", "click 300 1060");
+        Run("click 300 600", "click 300 690");
         Assert.Equal(0.25f, Source(0).volume);
         Assert.Equal(0.5f, Source(1).volume);
         Assert.Equal(0.5f, Source(2).volume);
@@ -75,7 +75,8 @@ public class SettingsTests : Game
         Run("send Sound playSkiddingSound");
         Assert.Equal(0.02f, Source(3).volume);
         Run("pref fxSoundVolume 0.5", "send Sound playSkiddingSound");
-        Assert.Equal(0.05f, Source(4).volume);
+        Assert.Equal(0.05f, Source(3).volume);
+        Assert.Equal(4, Player.Objects[0].Components.OfType<AudioSource>().Count());
 
         Music.car_SoundPitch = 1.5f;
         Run("send Sound adjustPitch");
