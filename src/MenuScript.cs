@@ -379,7 +379,7 @@ public class MenuScript : UnityEngine.MonoBehaviour {
     /// Shows the small activity indicator, waits one frame, then forces a garbage collection. Start
     /// stops the indicator when the next menu loads.
     /// </summary>
-    public virtual IEnumerator IEnumerator () {
+    public virtual IEnumerator CacheRemover () {
         UnityEngine.Handheld.SetActivityIndicatorStyle(UnityEngine.AndroidActivityIndicatorStyle.Small);
         UnityEngine.Handheld.StartActivityIndicator();
         yield return new UnityEngine.WaitForSeconds(0f);

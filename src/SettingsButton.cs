@@ -392,7 +392,7 @@ public class SettingsButton : MonoBehaviour
 	/// Shows the platform activity indicator and yields once before collecting garbage and loading
 	/// scene index 2.
 	/// </summary>
-	public IEnumerator IEnumerator()
+	public IEnumerator CacheRemover()
 	{
 		Handheld.SetActivityIndicatorStyle (AndroidActivityIndicatorStyle.Small);
 		Handheld.StartActivityIndicator ();

@@ -99,7 +99,7 @@ public class MenuTests : Game
     {
         Run("frames 1");
 
-        Assert.Contains("Activity indicator started", Run("send Menu IEnumerator", "frames 1"));
+        Assert.Contains("Activity indicator started", Run("send Menu CacheRemover", "frames 1"));
         Assert.Contains("Activity indicator stopped", Run("load MainMenu", "frames 1"));
     }
 }

@@ -88,7 +88,7 @@ public class SettingsTests : Game
     {
         Run("load Settings", "frames 1");
 
-        string printed = Run("send Settings IEnumerator", "frames 2");
+        string printed = Run("send Settings CacheRemover", "frames 2");
 
         Assert.Contains("Activity indicator started", printed);
         Assert.Contains("Scene MainMenu", printed);
