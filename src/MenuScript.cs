@@ -164,7 +164,6 @@ public class MenuScript : UnityEngine.MonoBehaviour {
     /// Draws the race button and the stat bars for the selected car.
     /// </summary>
     public virtual void DisplaySelectedCar () {
-        bool a = true;
         UnityEngine.GUI.Box(new UnityEngine.Rect(this.scale.x - 3, 0, this.frameTexture.width, this.frameTexture.height), this.backgroundframeTexture, UnityEngine.GUIStyle.none);
         // A RepeatButton returns true while it is held down. The level loads during the same pass,
         // so the pressed texture drawn below may appear for at most one frame.
@@ -213,7 +212,7 @@ public class MenuScript : UnityEngine.MonoBehaviour {
         }
 
         UnityEngine.GUI.skin = updateSkin;
-        if (this.updateVisible1 == a) {
+        if (this.updateVisible1) {
         }
 
     }
@@ -392,7 +391,6 @@ public class MenuScript : UnityEngine.MonoBehaviour {
     /// </summary>
     public virtual void updateBtnsVisible () {
         this.updateVisible1 = this.updateVisible2 = this.updateVisible3 = true;
-        int a = UnityEngine.PlayerPrefs.GetInt("CarNumber");
         if (UnityEngine.PlayerPrefs.GetInt("CarNumber")==0) {
             if (UnityEngine.PlayerPrefs.GetInt("Car1 Acceleration")>=426) {
                 this.updateVisible1 = false;
@@ -407,7 +405,6 @@ public class MenuScript : UnityEngine.MonoBehaviour {
             }
         }
 
-        int a1 = UnityEngine.PlayerPrefs.GetInt("CarNumber");
         if (UnityEngine.PlayerPrefs.GetInt("CarNumber")==1) {
             if (UnityEngine.PlayerPrefs.GetInt("Car2 Acceleration")>=426) {
                 this.updateVisible1 = false;
@@ -422,7 +419,6 @@ public class MenuScript : UnityEngine.MonoBehaviour {
             }
         }
 
-        int a2 = UnityEngine.PlayerPrefs.GetInt("CarNumber");
         if (UnityEngine.PlayerPrefs.GetInt("CarNumber")==2) {
             if (UnityEngine.PlayerPrefs.GetInt("Car3 Acceleration")>=426) {
                 this.updateVisible1 = false;

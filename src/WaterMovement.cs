@@ -13,20 +13,18 @@ public class WaterMovement : MonoBehaviour
 	
 	public void Update () 
 	{
-		var offsetX = Time.time;
 		// PingPong keeps the value within 0 to 100, so the offset runs from 0 to 15; at speed 0.7
 		// one sweep takes about 143 seconds.
-		var offsetY = Mathf.PingPong (offsetX*speed, 100.0f)*0.15f;
+		var offset = Mathf.PingPong (Time.time*speed, 100.0f)*0.15f;
 	
 		
 	
-		renderer.material.mainTextureOffset = new Vector2(offsetY,offsetY);
+		renderer.material.mainTextureOffset = new Vector2(offset,offset);
 	
-		var offcetZ = alpha;
 		// Color is a struct, so it is copied, edited and assigned back for the alpha change to
 		// take effect.
 		var color= renderer.material.color;
-		color.a = offcetZ;
+		color.a = alpha;
 				
 		renderer.material.color= color;
 		renderer.material.mainTextureScale = new Vector2(waveScale, waveScale);
