@@ -28,7 +28,7 @@ public class TrackSelectMenu : MonoBehaviour
 	public Texture selectBtnTexture;
 	public Texture sBtnSelector;
 
-	Texture tempTexture2;
+	Texture tempTexture3;
 	public Texture frameTexture2;
 	public Texture backgroundFrameTexture2;
 	public Texture backGroundTexture;
@@ -46,7 +46,7 @@ public class TrackSelectMenu : MonoBehaviour
 	
 	bool bol;
 	
-	int counter2;
+	int trackIndex;
 	
 	int Lapcounter;//how many laps the player wants 
 	
@@ -76,7 +76,7 @@ public class TrackSelectMenu : MonoBehaviour
 		Lapcounter = PlayerPrefs.GetInt("NumberofLap");
 		
 		// Track index 0 to 2; a missing key gives 0, the first track.
-		counter2 =  PlayerPrefs.GetInt("SelectedTrack");
+		trackIndex =  PlayerPrefs.GetInt("SelectedTrack");
 		
 	}
 
@@ -142,19 +142,19 @@ public class TrackSelectMenu : MonoBehaviour
 				ShowCross = !ShowCross;
 		}
 	
-		if (counter2 == 0)
+		if (trackIndex == 0)
 		{
 			// RepeatButton triggers while held; selectTracks saves and leaves the scene on the
 			// first trigger.
 			if (GUI.RepeatButton(new Rect(scale.x + 530,scale.y + 660,selectBtnTexture.width,selectBtnTexture.height),selectBtnTexture))
 				selectTracks();
 		}
-		else if (counter2 == 1)
+		else if (trackIndex == 1)
 		{
 			if (GUI.RepeatButton(new Rect(scale.x + 530,scale.y + 660,selectBtnTexture.width,selectBtnTexture.height),selectBtnTexture))
 				selectTracks();
 		}
-		else if(counter2 == 2)
+		else if(trackIndex == 2)
 			if (GUI.RepeatButton(new Rect(scale.x + 530,scale.y + 660,selectBtnTexture.width,selectBtnTexture.height),selectBtnTexture))
 				selectTracks();        
 		
@@ -183,7 +183,7 @@ public class TrackSelectMenu : MonoBehaviour
 		if (selGridInt == 1)
 			texture3 = ctexture3;
 		else
-			texture3 = tempTexture2;
+			texture3 = tempTexture3;
 		
 		GUI.Box(new Rect (scale.x,0,backgroundFrameTexture2.width,backgroundFrameTexture2.height),backgroundFrameTexture2, GUIStyle.none);
 		
@@ -192,8 +192,8 @@ public class TrackSelectMenu : MonoBehaviour
 		DisplayTracks();
 
 		// Next is hidden on the last track and Previous on the first, which, with the checks in
-		// ShowNext and ShowPrevious, keeps counter2 within 0 to 2.
-		if (counter2 != 2)
+		// ShowNext and ShowPrevious, keeps trackIndex within 0 to 2.
+		if (trackIndex != 2)
 		{
 			GUI.skin = btnSkin;
 			// Button to show next track
@@ -203,7 +203,7 @@ public class TrackSelectMenu : MonoBehaviour
 				myFxSound.SendMessage("buttonPressed_SetCar");
 			}
 		}
-		if (counter2 != 0)
+		if (trackIndex != 0)
 		{
 			GUI.skin = btnSkin2;
 			// Button to show previous track
@@ -254,7 +254,7 @@ public class TrackSelectMenu : MonoBehaviour
 				}
 			}
 		
-			if (counter2 == 0)//Race 1
+			if (trackIndex == 0)//Race 1
 			{
 				
 				GUI.Label (new Rect(scale.x + 35,scale.y + 157,300,50),"Green Hills");
@@ -266,7 +266,7 @@ public class TrackSelectMenu : MonoBehaviour
 				GUI.Box (new Rect(scale.x + 330,scale.y + 220,450,450),trackTexture1);
 		
 			}//if
-			else if (counter2 == 1)//Race 2
+			else if (trackIndex == 1)//Race 2
 			{
 			
 				GUI.Label (new Rect(scale.x + 35,scale.y + 157,100,50),"Snow Hills");
@@ -278,7 +278,7 @@ public class TrackSelectMenu : MonoBehaviour
 				GUI.Box (new Rect(scale.x + 330,scale.y + 190,420,420),trackTexture2);
 				
 			}//else if
-			else if (counter2 == 2)
+			else if (trackIndex == 2)
 			{	
 				GUI.Label (new Rect(scale.x + 35,scale.y + 157,50,50),"City ");
 				
@@ -300,18 +300,18 @@ public class TrackSelectMenu : MonoBehaviour
 //-------------------------------------------------------------------------------
 	public void ShowNext()
 	{
-		if (counter2 < 2)
-		counter2 += 1;
+		if (trackIndex < 2)
+		trackIndex += 1;
 	}
 
 //-------------------------------------------------------------------------------
-//Function : ShowPrevios
+//Function : ShowPrevious
 //Desc :decrements the counter for the purpose of browsing the tracks
 //-------------------------------------------------------------------------------
 	public void ShowPrevious()
 	{	
-	if (counter2 > 0)
-		counter2 -= 1;
+	if (trackIndex > 0)
+		trackIndex -= 1;
 	}
 
 //-------------------------------------------------------------------------------
@@ -325,7 +325,7 @@ public class TrackSelectMenu : MonoBehaviour
 		GUI.DrawTexture(new Rect(scale.x + 542,scale.y + 665,sBtnSelector.width - 25, sBtnSelector.height - 8),sBtnSelector);			
 	//Saving data
 		PlayerPrefs.SetInt("NumberofLap",Lapcounter);
-		PlayerPrefs.SetInt("SelectedTrack",counter2);
+		PlayerPrefs.SetInt("SelectedTrack",trackIndex);
 		Application.LoadLevel("MainMenu");
 	
 	}
