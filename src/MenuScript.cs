@@ -79,7 +79,7 @@ public class MenuScript : UnityEngine.MonoBehaviour {
         UnityEngine.Matrix4x4 matrixBackup = UnityEngine.GUI.matrix;
         UnityEngine.GUI.matrix = UnityEngine.Matrix4x4.TRS(UnityEngine.Vector3.zero, UnityEngine.Quaternion.identity, this.scale);
         UnityEngine.GUI.skin = bgSkin;
-        UnityEngine.GUI.Box(new UnityEngine.Rect(0, 0, 1024, 768), string.Empty);
+        UnityEngine.GUI.Box(new UnityEngine.Rect(0, 0, this.originalWidth, this.originalHeight), string.Empty);
         if (this.ShowCross) {
             // The icon's size follows inc, which Update moves between 50 and 200, so the button
             // grows and shrinks.

@@ -115,7 +115,7 @@ public class SettingsButton : MonoBehaviour
 		GUI.matrix = Matrix4x4.TRS (Vector3.zero, Quaternion.identity, scale);
 		GUI.skin = bgSkin;
 		// Covers the whole 1024x768 design area with the background skin.
-		GUI.Box(new Rect(0,0,1024, 768), string.Empty);
+		GUI.Box(new Rect(0,0,originalWidth, originalHeight), string.Empty);
 		
 		if (GUI.Button(new Rect(scale.x + 795,scale.y + 132,texture1.width,texture1.height),texture1,""))
 		{

@@ -130,7 +130,7 @@ public class TrackSelectMenu : MonoBehaviour
 		GUI.matrix = Matrix4x4.TRS (Vector3.zero, Quaternion.identity, scale);
 		GUI.skin = bgSkin;
 		
-		GUI.Box(new Rect(0,0,1024,768), string.Empty);
+		GUI.Box(new Rect(0,0,originalWidth,originalHeight), string.Empty);
 		
 		if (ShowCross)
 		{
