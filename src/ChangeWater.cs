@@ -9,10 +9,6 @@ public class ChangeWater : MonoBehaviour
     public GameObject[] waters;
 
     private int currentIndex;
-	
-	public ChangeWater()
-	{
-	}
 
     // Update is called once per frame
     public void Update()

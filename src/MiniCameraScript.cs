@@ -5,10 +5,6 @@ using Object = UnityEngine.Object;
 [System.Serializable]
 public class MiniCameraScript : MonoBehaviour
 {	
-	public MiniCameraScript()
-	{
-	}
-	
     public void Start()
     {
         // Makes sure the camera object starts active.

@@ -134,7 +134,4 @@ public class Music : UnityEngine.MonoBehaviour {
     }
     public virtual void Main () {
     }
-
-    static Music () {
-    }
 }
